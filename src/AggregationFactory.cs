@@ -1,8 +1,7 @@
 using System;
+using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
-using System.Windows.Ink;
-using System.Windows.Media.Animation;
 using Telerik.Windows.Data;
 
 namespace aggregatesTest_contextMenu
@@ -39,6 +38,16 @@ namespace aggregatesTest_contextMenu
             }
         }
 
+        static void AddAggregationToGrid(Telerik.Windows.Controls.RadGridView grid, AggregateFunction aggregation, string uniqueColumnName)
+        {
+            grid.Columns[uniqueColumnName].AggregateFunctions.Add(aggregation);
+        }
+
+        static void RemoveAggregationFromGrid(Telerik.Windows.Controls.RadGridView grid, string functionName, string uniqueColumnName)
+        {
+            var functions = grid.Columns[uniqueColumnName].AggregateFunctions;
+            functions.Remove(functions.First(f => f.FunctionName == functionName));
+        }
        
 
 
