@@ -60,15 +60,14 @@ namespace aggregatesTest_contextMenu
 
             switch (functionName)
             {
-                case "Average": AverageFunction average = new AverageFunction() { Caption = functionName + " : ", ResultFormatString = "{0:#,###.00}", FunctionName = functionName }; average.SourceField = sourceField; return average;
+                case "Average": return new AverageFunction() { Caption = functionName + " : ", ResultFormatString = "{0:#,###.00}", FunctionName = functionName, SourceField = sourceField };
                 // Count gets no source field because it counts rows, and its format has no
                 // decimals.
                 case "Count": return new CountFunction() { Caption = functionName + " : ", ResultFormatString = "{0:#,###}", FunctionName = functionName };
-                case "Max": MaxFunction max = new MaxFunction() { Caption = functionName + " : ", ResultFormatString = "{0:#,###.00}", FunctionName = functionName }; max.SourceField = sourceField; return max;
-                case "Min": MinFunction min = new MinFunction() { Caption = functionName + " : ", ResultFormatString = "{0:#,###.00}", FunctionName = functionName }; min.SourceField = sourceField; return min;
-                case "Sum": SumFunction sum = new SumFunction() { Caption = functionName + " : ", ResultFormatString = "{0:#,###.00}", FunctionName = functionName }; sum.SourceField = sourceField; return sum;
-                    
-            };
+                case "Max": return new MaxFunction() { Caption = functionName + " : ", ResultFormatString = "{0:#,###.00}", FunctionName = functionName, SourceField = sourceField };
+                case "Min": return new MinFunction() { Caption = functionName + " : ", ResultFormatString = "{0:#,###.00}", FunctionName = functionName, SourceField = sourceField };
+                case "Sum": return new SumFunction() { Caption = functionName + " : ", ResultFormatString = "{0:#,###.00}", FunctionName = functionName, SourceField = sourceField };
+            }
 
             return null;
         }
