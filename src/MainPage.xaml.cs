@@ -38,19 +38,19 @@ namespace aggregatesTest_contextMenu
 
     public class Item
     {
-        int _numericItem;
-        int _numericItem1;
+        int _numericColumn;
+        int _numericColumn1;
 
         public int NumericColumn
         {
-            get { return _numericItem; }
-            set { _numericItem = value; }
+            get { return _numericColumn; }
+            set { _numericColumn = value; }
         }
 
         public int NumericColumn1
         {
-            get { return _numericItem1; }
-            set { _numericItem1 = value; }
+            get { return _numericColumn1; }
+            set { _numericColumn1 = value; }
         }
 
     }
